@@ -2,12 +2,17 @@ using System.IO;
 namespace DataGatherer
 {
     /// <summary>
-    /// GZip helpers; CompressFile does nothing.
+    /// GZip helpers; .dgz files are gzipped XML.
     /// </summary>
     class Compression
     {
+        /// <summary>
+        /// Replaces the plain file with its gzipped bytes, under the same name.
+        /// </summary>
         public static void CompressFile(string filename)
         {
+            MemoryStream ms = CompressBytes(File.ReadAllBytes(filename));
+            File.WriteAllBytes(filename, ms.ToArray());
         }
         public static MemoryStream CompressBytes(byte[] buffer)
         {
@@ -20,15 +25,18 @@ namespace DataGatherer
             return destination;
         }
         /// <summary>
-        /// Returns the raw file bytes unchanged, not unzipped, and leaves the file stream open.
+        /// Returns the unzipped XML, rewound for reading; the file is closed again.
         /// </summary>
         public static MemoryStream DecompressFile(string filename)
         {
             FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-            byte[] data = new byte[fs.Length];
-            fs.Read(data, 0, data.Length);
+            System.IO.Compression.GZipStream gs = new System.IO.Compression.GZipStream(
+                fs, System.IO.Compression.CompressionMode.Decompress);
 
-            MemoryStream ms = new MemoryStream(data);
+            MemoryStream ms = new MemoryStream();
+            gs.CopyTo(ms);
+            gs.Close();
+            ms.Position = 0;
             return ms;
         }
     }

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using dbAccess;
 using System.IO;
 using DataGatherer.CustomControls;
 using DataGatherer.Properties;
@@ -19,8 +18,8 @@ namespace DataGatherer
         Guid m_JobGuid = Guid.Empty;
         string m_TemplateName = string.Empty;
 
-        dbObjects dboJobData;
-        dbObjects dboImageData;
+        dbAccess.dbObjects dboJobData;
+        dbAccess.dbObjects dboImageData;
         
         QuestionClass CurrentlyClickedQC;
 
@@ -36,12 +35,12 @@ namespace DataGatherer
             DirectoryInfo di = new DirectoryInfo(bmpFolder);
             FileInfo fi = new FileInfo(di.FullName + @"\" + TemplateName + ".dgz");
 
-            dbAccess.dbAccess dba = new dbAccess.dbAccess(false);
+            dbAccess dba = new dbAccess(false);
             dboJobData = dba.CreateDBObjects("SELECT * FROM JobData WHERE JobGUID='" + JobGuid.ToString() + "'", "ID", "JobData");
             dboImageData = dba.CreateDBObjects("SELECT * FROM ImageData WHERE JobGUID='" + JobGuid.ToString() + "'", "ID", "ImageData");
 
             //set autoincrement column ID
-            foreach (dbObjects dbo in new dbObjects[] { dboJobData, dboImageData })
+            foreach (dbAccess.dbObjects dbo in new dbAccess.dbObjects[] { dboJobData, dboImageData })
             {
                 // Seed the ID counter one past the highest stored ID so rows added through
                 // DataView.AddNew don't collide with loaded ones. For example, IDs 3 and 7 give a
@@ -297,7 +296,7 @@ namespace DataGatherer
 
             #region save data to SDF mdf
 
-            dbObjects[] AllDboj = new dbObjects[] { dboJobData, dboImageData };
+            dbAccess.dbObjects[] AllDboj = new dbAccess.dbObjects[] { dboJobData, dboImageData };
             DataTable[] AllDat = new DataTable[AllDboj.Length];
             bool ThereAreAnyChanges = false;
 
@@ -378,7 +377,7 @@ namespace DataGatherer
                 return SaveResultEnum.ErrorSaving;
             }
             //Repull the data
-            dbAccess.dbAccess dba = new dbAccess.dbAccess(false);
+            dbAccess dba = new dbAccess(false);
             dboJobData = dba.CreateDBObjects("SELECT * FROM JobData WHERE JobGUID='" + m_JobGuid.ToString() + "'", "ID", "JobData");
             dboImageData = dba.CreateDBObjects("SELECT * FROM ImageData WHERE JobGUID='" + m_JobGuid.ToString() + "'", "ID", "ImageData");
             // Subscribers are told only after every table saved without an exception.

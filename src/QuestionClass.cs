@@ -424,6 +424,10 @@ namespace DataGatherer
                     cb.Checked = m_qXML.InitialCheckState;
                     cb.BackColor = m_qXML.QuestionTextBackColour;
                     cb.CheckedChanged += cb_CheckedChanged;
+                    if (qXML.UserResponse.Length == 0) //If no value had been set, but we are auto defaulting this value set the value to what the user can see
+                    {
+                        qXML.UserResponse = cb.Checked.ToString();
+                    }
                     if (m_qXML.UserResponse.Length > 0)
                     {
                         Boolean IsChecked = false;
@@ -432,10 +436,6 @@ namespace DataGatherer
                         if (Boolean.TryParse(m_qXML.UserResponse, out IsChecked))
                         {
                             cb.Checked = IsChecked;
-                            if (qXML.UserResponse.Length == 0) //If no value had been set, but we are auto defaulting this value set the value to what the user can see
-                            {
-                                qXML.UserResponse = IsChecked.ToString();
-                            }
                         }
                     }
                     m_QuestionControl = cb;
