@@ -80,6 +80,9 @@ namespace DataGatherer
                 Compression.CompressFile(fi.FullName);
             }
 
+            // Under Mono a question hidden by its dependencies before the panel has a window never
+            // shows again, so the panel's window is made before the questions are added.
+            IntPtr PanelHandle = tableLayoutPanel1.Handle;
             OpenTemplateAndDisplayData(fi);
 
             panel1.Click += new EventHandler(panel1_Click);
