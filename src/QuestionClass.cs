@@ -464,6 +464,7 @@ namespace DataGatherer
                     TextBox gpstb = new TextBox();
                     gpstb.Text = this.m_qXML.UserResponse;
                     gpstb.MaxLength = 255;
+                    gpstb.KeyUp += tb_KeyUp;
                     m_QuestionControl = gpstb;
                     break;
                 case "Get Picture Button":
