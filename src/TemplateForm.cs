@@ -328,12 +328,13 @@ namespace DataGatherer
         private void saveTSB_Click(object sender, EventArgs e)
         {
             // Responses are cleared in the in-memory document before writing, so a saved template
-            // carries no answers. This also clears them from the open form.
+            // carries no answers. This also clears them from the open form. The comment goes
+            // first: clearing it rebuilds the control, which fills in a default answer again.
             foreach (QuestionClass qc in this.tableLayoutPanel1.Controls)
             {
+                qc.qXML.UserComment = "";
                 qc.qXML.UserResponse = "";
                 qc.qXML.ValidatorIsValid = false;
-                qc.qXML.UserComment = "";
             }
             // FileMode.Truncate needs the file to exist already. The plain XML is written first,
             // then CompressFile is given the same path.
