@@ -170,6 +170,8 @@ namespace DataGatherer
             // 
             // FindTB
             // 
+            // Mono sizes a ToolStripTextBox to its text, which leaves an empty box no width.
+            this.FindTB.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
             this.FindTB.Name = "FindTB";
             this.FindTB.Size = new System.Drawing.Size(100, 36);
             this.FindTB.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FindTB_KeyDown);
