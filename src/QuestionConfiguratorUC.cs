@@ -69,21 +69,21 @@ namespace DataGatherer
             m_PossibleDependancies = PossibleDependancies;
 
             QuestionTextTB.Text = qXML.QuestionText;
-            FontNameLbl.Text = qXML.QuestionTextFont.Name + ", " + qXML.QuestionTextFont.SizeInPoints.ToString();
+            ShowFont(qXML.QuestionTextFont);
             ForeColourBtn.BackColor = qXML.QuestionTextForeColour;
             BackColourBtn.BackColor = qXML.QuestionTextBackColour;
             ShowInfoButtonCB.Checked = qXML.ShowInfoButton;
             InfoTextTB.Text = qXML.InfoText;
             ShowCommentButtonCB.Checked = qXML.ShowCommentButton;
             InputControlTypeCmB.SelectedItem = qXML.InputControlType;
-            PercentageWidthNUD.Value = Math.Max(PercentageWidthNUD.Minimum, Math.Min(PercentageWidthNUD.Maximum, qXML.PercentageWidthOfControl));
+            ShowNumber(PercentageWidthNUD, qXML.PercentageWidthOfControl);
             AllowNumberCB.Checked = qXML.AllowNumber;
             AllowDecimalPointCB.Checked = qXML.AllowDecimalPoint;
             AllowLetterCB.Checked = qXML.AllowLetter;
             AllowSymbolCB.Checked = qXML.AllowSymbol;
             ForceMaxLengthCB.Checked = qXML.ForceMaxLength;
-            MaxCharactersNUD.Value = Math.Max(MaxCharactersNUD.Minimum, Math.Min(MaxCharactersNUD.Maximum, qXML.MaximumAllowableInputCharacters));
-            NumberOfLinesNUD.Value = Math.Max(NumberOfLinesNUD.Minimum, Math.Min(NumberOfLinesNUD.Maximum, qXML.NumberOfLinesAvailableToTypeInto));
+            ShowNumber(MaxCharactersNUD, qXML.MaximumAllowableInputCharacters);
+            ShowNumber(NumberOfLinesNUD, qXML.NumberOfLinesAvailableToTypeInto);
             ComboEntriesTB.Lines = (qXML.ComboEntries == null) ? new string[0] : qXML.ComboEntries;
             FillDefaultComboEntries();
             DefaultComboEntryCmB.Text = qXML.DefaultComboEntry;
@@ -92,30 +92,7 @@ namespace DataGatherer
             DependanciesTV.Nodes.Clear();
             foreach (DependancyEntry de in PossibleDependancies)
             {
-                if (qXML.DependancyEntries != null)
-                {
-                    foreach (DependancyEntry stored in qXML.DependancyEntries)
-                    {
-                        if (stored.QuestionGUID == de.QuestionGUID)
-                        {
-                            de.IsDependancy = true;
-                            foreach (Answer a in de.PossibleAnswers)
-                            {
-                                // A stored dependency with no answers has a null answer list.
-                                if (stored.PossibleAnswers != null)
-                                {
-                                    foreach (Answer storedAnswer in stored.PossibleAnswers)
-                                    {
-                                        if (storedAnswer.AnswerStr == a.AnswerStr)
-                                        {
-                                            a.IsSelected = true;
-                                        }
-                                    }
-                                }
-                            }
-                        }
-                    }
-                }
+                MarkStoredDependancy(de, qXML.DependancyEntries);
                 TreeNode QuestionNode = DependanciesTV.Nodes.Add(de.QuestionText);
                 QuestionNode.Tag = de;
                 QuestionNode.Checked = de.IsDependancy;
@@ -130,6 +107,42 @@ namespace DataGatherer
 
             this.Enabled = true;
             m_Loading = false;
+        }
+
+        /// <summary>
+        /// Ticks the entry and its answers if the question has them stored. ParseXML gives stored
+        /// entries only placeholder text, so they are matched by QuestionGUID and AnswerStr.
+        /// </summary>
+        private static void MarkStoredDependancy(DependancyEntry de, DependancyEntry[] StoredEntries)
+        {
+            if (StoredEntries == null) return;
+            foreach (DependancyEntry stored in StoredEntries)
+            {
+                if (stored.QuestionGUID != de.QuestionGUID) continue;
+                de.IsDependancy = true;
+                // A stored dependency with no answers has a null answer list.
+                if (stored.PossibleAnswers == null) continue;
+                foreach (Answer a in de.PossibleAnswers)
+                {
+                    foreach (Answer storedAnswer in stored.PossibleAnswers)
+                    {
+                        if (storedAnswer.AnswerStr == a.AnswerStr) a.IsSelected = true;
+                    }
+                }
+            }
+        }
+
+        private void ShowFont(Font font)
+        {
+            FontNameLbl.Text = font.Name + ", " + font.SizeInPoints.ToString();
+        }
+
+        /// <summary>
+        /// Shows a stored number, held within the field's range.
+        /// </summary>
+        private static void ShowNumber(NumericUpDown field, int value)
+        {
+            field.Value = Math.Max(field.Minimum, Math.Min(field.Maximum, value));
         }
 
         private void FillDefaultComboEntries()
@@ -150,7 +163,7 @@ namespace DataGatherer
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 m_qXML.QuestionTextFont = dialog.Font;
-                FontNameLbl.Text = dialog.Font.Name + ", " + dialog.Font.SizeInPoints.ToString();
+                ShowFont(dialog.Font);
             }
         }
 

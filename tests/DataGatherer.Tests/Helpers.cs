@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
-using DataGatherer;
 
 // The program keeps its settings in one static object, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
