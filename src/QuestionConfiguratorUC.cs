@@ -207,7 +207,7 @@ namespace DataGatherer
         private void InputControlTypeCmB_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The question's panel clears its answer and rebuilds its control for the new type.
-            if (!m_Loading && InputControlTypeCmB.SelectedIndex > -1) m_qXML.InputControlType = InputControlTypeCmB.SelectedItem.ToString();
+            if (!m_Loading) m_qXML.InputControlType = InputControlTypeCmB.SelectedItem.ToString();
         }
 
         private void PercentageWidthNUD_ValueChanged(object sender, EventArgs e)

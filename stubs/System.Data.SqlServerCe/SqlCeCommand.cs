@@ -20,7 +20,6 @@ namespace System.Data.SqlServerCe
 
         public CommandType CommandType
         {
-            get { return Command.CommandType; }
             set { Command.CommandType = value; }
         }
 

@@ -45,11 +45,10 @@ namespace System.Data.SqlServerCe
 
     public class SqlCeCommandBuilder
     {
-        private readonly SqliteCommandBuilder m_Builder;
-
+        // The adapter's RowUpdating event keeps the builder alive.
         public SqlCeCommandBuilder(SqlCeDataAdapter adapter)
         {
-            m_Builder = new SqliteCommandBuilder(adapter.Adapter);
+            new SqliteCommandBuilder(adapter.Adapter);
         }
     }
 }

@@ -84,11 +84,6 @@ namespace DataGatherer.Tests
             return (T)MessageBoxes.Field(o, name);
         }
 
-        protected static void Call(object o, string handler)
-        {
-            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
-        }
-
         /// <summary>
         /// Writes a template file as the program does: XML with the header elements that
         /// TemplateForm adds, then gzipped.

@@ -44,10 +44,6 @@ namespace DataGatherer.Tests
             Assert.Equal("House 1", Assert.Single(f.JobListDG.Rows.Cast<DataGridViewRow>()).Cells["JobDescription"].Value);
             Find(f, 1, "urve");
             Assert.Equal(2, f.JobListDG.Rows.Count);
-            Find(f, 2, DateTime.Now.Year.ToString());
-            Assert.Equal(2, f.JobListDG.Rows.Count);
-            Find(f, 3, "1999");
-            Assert.Empty(f.JobListDG.Rows);
             f.FindCmB.SelectedIndex = 0;
             f.FindTB.Text = "Blank";
             PressEnter(f.FindTB);

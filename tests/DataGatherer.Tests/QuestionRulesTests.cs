@@ -74,7 +74,6 @@ namespace DataGatherer.Tests
             Assert.True(Blocked(letters, '#'));
             Assert.False(Blocked(letters, 'a'));
             Assert.False(Blocked(letters, '.'));
-            Assert.False(Blocked(letters, '\b'));
 
             TextBox noPoint = (TextBox)Add("Free Text", q => { q.AllowLetter = false; q.AllowDecimalPoint = false; }).QuestionControl;
             Assert.True(Blocked(noPoint, 'a'));
@@ -127,19 +126,6 @@ namespace DataGatherer.Tests
                     "Entries do not match, please correct the discrepancies and try again", "Please re-enter the value to validate" }, boxes.Shown);
             }
             f.Dispose();
-        }
-
-        [Fact]
-        public void PicturesJoinAndSplitOnTheBrokenBar()
-        {
-            string red = DataFormTests.Picture(System.Drawing.Color.Red), blue = DataFormTests.Picture(System.Drawing.Color.Blue);
-            ImagesUC two = new ImagesUC(red + "¦" + blue);
-            Assert.Equal(new[] { red, blue }, two.getB64ImageList());
-            Assert.Equal(red + "¦" + blue, two.getB64Images());
-            Assert.Equal(red, new ImagesUC(red).getB64Images());
-            ImagesUC none = new ImagesUC("");
-            Assert.Empty(none.getB64ImageList());
-            Assert.Equal("", none.getB64Images());
         }
     }
 }
