@@ -70,7 +70,7 @@ namespace DataGatherer
 
             QuestionTextTB.Text = qXML.QuestionText;
             ShowFont(qXML.QuestionTextFont);
-            ForeColourBtn.BackColor = qXML.QuestionTextForeColour;
+            ForeColourBtn.ForeColor = qXML.QuestionTextForeColour;
             BackColourBtn.BackColor = qXML.QuestionTextBackColour;
             ShowInfoButtonCB.Checked = qXML.ShowInfoButton;
             InfoTextTB.Text = qXML.InfoText;
@@ -110,8 +110,10 @@ namespace DataGatherer
         }
 
         /// <summary>
-        /// Ticks the entry and its answers if the question has them stored. ParseXML gives stored
-        /// entries only placeholder text, so they are matched by QuestionGUID and AnswerStr.
+        /// Ticks the entry and its answers if the question has them stored. Stored entries are
+        /// matched by QuestionGUID and answers by AnswerStr. They come from ParseXML, with only the
+        /// stored answers, or from an earlier edit here, with every answer; so only a stored answer
+        /// with IsSelected set counts.
         /// </summary>
         private static void MarkStoredDependancy(DependancyEntry de, DependancyEntry[] StoredEntries)
         {
@@ -126,7 +128,7 @@ namespace DataGatherer
                 {
                     foreach (Answer storedAnswer in stored.PossibleAnswers)
                     {
-                        if (storedAnswer.AnswerStr == a.AnswerStr) a.IsSelected = true;
+                        if (storedAnswer.IsSelected && storedAnswer.AnswerStr == a.AnswerStr) a.IsSelected = true;
                     }
                 }
             }
@@ -148,7 +150,8 @@ namespace DataGatherer
         private void FillDefaultComboEntries()
         {
             DefaultComboEntryCmB.Items.Clear();
-            DefaultComboEntryCmB.Items.AddRange(ComboEntriesTB.Lines);
+            // The stored entries, which leave out blank lines.
+            if (m_qXML.ComboEntries != null) DefaultComboEntryCmB.Items.AddRange(m_qXML.ComboEntries);
         }
 
         private void QuestionTextTB_TextChanged(object sender, EventArgs e)
@@ -174,7 +177,7 @@ namespace DataGatherer
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 m_qXML.QuestionTextForeColour = dialog.Color;
-                ForeColourBtn.BackColor = dialog.Color;
+                ForeColourBtn.ForeColor = dialog.Color;
             }
         }
 

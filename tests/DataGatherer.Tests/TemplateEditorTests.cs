@@ -45,7 +45,9 @@ namespace DataGatherer.Tests
             f.AddQuestionTSB.PerformClick();
             qc.QuestionTextTB.Text = "Colour";
             qc.InputControlTypeCmB.SelectedItem = "Drop Down List";
-            qc.ComboEntriesTB.Lines = new string[] { "Red", "Green", "Blue" };
+            // A trailing newline is no entry, stored or offered as the default.
+            qc.ComboEntriesTB.Text = "Red\r\nGreen\r\nBlue\r\n";
+            Assert.Equal(3, qc.DefaultComboEntryCmB.Items.Count);
             qc.DefaultComboEntryCmB.Text = "Red";
 
             f.AddQuestionTSB.PerformClick();
@@ -107,13 +109,15 @@ namespace DataGatherer.Tests
             q.InputControlType = "Free Text";
             Answer stored = new Answer("No");
             stored.IsSelected = true;
-            q.DependancyEntries = new DependancyEntry[] { new DependancyEntry("", new Answer[] { stored }, parent.QuestionGUID) };
+            // As after an edit in the configurator, the stored entry holds the unticked answers too.
+            q.DependancyEntries = new DependancyEntry[] { new DependancyEntry("", new Answer[] { new Answer("Yes"), stored }, parent.QuestionGUID) };
             q.UserResponse = "typed";
             TableLayoutPanel panel = new TableLayoutPanel();
             QuestionClass question = new QuestionClass(ref q, true, false, ref panel);
             QuestionConfiguratorUC qc = new QuestionConfiguratorUC();
+            qc.Enabled = false;
 
-            // The stored dependency is matched to the entry passed in by GUID and answer text.
+            // The stored dependency is matched to the entry passed in by GUID and ticked answer text.
             qc.SetInitialValues(ref q, new DependancyEntry[] { new DependancyEntry("Parent", new Answer[] { new Answer("Yes"), new Answer("No") }, parent.QuestionGUID) });
             Assert.False(question.HasChanges);
             Assert.True(qc.Enabled);
