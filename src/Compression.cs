@@ -29,7 +29,7 @@ namespace DataGatherer
         /// </summary>
         public static MemoryStream DecompressFile(string filename)
         {
-            FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+            FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             System.IO.Compression.GZipStream gs = new System.IO.Compression.GZipStream(
                 fs, System.IO.Compression.CompressionMode.Decompress);
 

@@ -90,8 +90,9 @@ namespace DataGatherer
 
         /// <summary>
         /// Merges the stored answers into the template before any control is built. A stored row
-        /// whose question isn't in the template gets an appended Free Text question so its answer
-        /// still shows.
+        /// whose question isn't in the template gets an appended question so its answer still
+        /// shows: Free Text for an answer, and for a picture or signature the button that shows it
+        /// and saves it back to ImageData.
         /// </summary>
         private void OpenTemplateAndDisplayData(FileInfo fi)
         {
@@ -115,7 +116,7 @@ namespace DataGatherer
                         if (xqNode == null)
                         {
                             QuestionXML q = new QuestionXML(xDoc);
-                            q.InputControlType = "Free Text";
+                            q.InputControlType = (i == 0) ? "Free Text" : (dr["PictureType"].ToString() == "Signature" ? "Get Signature Button" : "Get Picture Button");
                             q.QuestionText = dr["QuestionText"].ToString();
                             q.QuestionGUID = (Guid)dr["QuestionGUID"];
                             xqNode = xDoc.DocumentElement.AppendChild(q.xmlElem);

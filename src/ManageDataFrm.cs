@@ -456,7 +456,7 @@ namespace DataGatherer
         {
             if (TemplateListCmB.SelectedIndex < 0)
             {
-                MessageBox.Show("You must first create templates to be able to add jobs", "No Templates Found", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, System.Windows.Forms.MessageBoxOptions.RtlReading);
+                MessageBox.Show("You must first create templates to be able to add jobs", "No Templates Found", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                 return;
             }
 

@@ -141,8 +141,10 @@ namespace DataGatherer
                     // The highlight border uses the bitwise complement of the back colour so it
                     // contrasts with the background. Example: a back colour of (255, 255, 200)
                     // gives a border of (0, 0, 55).
-                    g.DrawRectangle(new Pen(Color.FromArgb( (byte)(~m_qXML.QuestionTextBackColour.R), (byte)(~m_qXML.QuestionTextBackColour.G), (byte)(~m_qXML.QuestionTextBackColour.B))
-                        , 2 * i_border), 0, 0, Width, Height);
+                    Pen HighlightPen = new Pen(Color.FromArgb( (byte)(~m_qXML.QuestionTextBackColour.R), (byte)(~m_qXML.QuestionTextBackColour.G), (byte)(~m_qXML.QuestionTextBackColour.B))
+                        , 2 * i_border);
+                    g.DrawRectangle(HighlightPen, 0, 0, Width, Height);
+                    HighlightPen.Dispose();
                 }
             }
 
@@ -315,6 +317,7 @@ namespace DataGatherer
                 }
             }
 
+            g.Dispose();
             return ControlAndBorderHeight;
         }
 
@@ -337,8 +340,9 @@ namespace DataGatherer
                     break;
                 default:
                     m_HasChanges = true;
-                    UpdateMe();
+                    // The control is rebuilt first, so UpdateMe sizes the panel to the new one.
                     UpdateControlType(true);
+                    UpdateMe();
                     break;
             }
         }
@@ -735,6 +739,7 @@ namespace DataGatherer
         public void UpdateMe()
         {
             ParseQuestionText();
+            this.sb.Dispose();
             this.sb = new SolidBrush(this.m_qXML.QuestionTextForeColour);
             this.Height = CalculateHeightAndRedraw(false);
             this.Invalidate();

@@ -122,8 +122,6 @@ namespace DataGatherer
             {
                 if (stored.QuestionGUID != de.QuestionGUID) continue;
                 de.IsDependancy = true;
-                // A stored dependency with no answers has a null answer list.
-                if (stored.PossibleAnswers == null) continue;
                 foreach (Answer a in de.PossibleAnswers)
                 {
                     foreach (Answer storedAnswer in stored.PossibleAnswers)

@@ -614,10 +614,10 @@ namespace DataGatherer
                 m_DependancyEntries = new DependancyEntry[NodeList.Count];
                 for (int i = 0; i < NodeList.Count; i++)
                 {
-                    // A Dependancy element with no DependantAnswer children yields a null
+                    // A Dependancy element with no DependantAnswer children yields an empty
                     // PossibleAnswers array.
                     XmlNodeList DependancyNodeList = NodeList[i].SelectNodes("DependantAnswer");
-                    Answer[] DependantAnswers = null;
+                    Answer[] DependantAnswers = new Answer[0];
                     if (DependancyNodeList.Count > 0)
                     {
                         DependantAnswers = new Answer[DependancyNodeList.Count];

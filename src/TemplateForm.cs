@@ -146,7 +146,7 @@ namespace DataGatherer
             if(DoPrompt || HasChanges)
             {
                 DialogResult dr = MessageBox.Show("Changes found, do you want to save changes?","Save Changes",MessageBoxButtons.YesNoCancel,
-                    MessageBoxIcon.Question,MessageBoxDefaultButton.Button1,MessageBoxOptions.RtlReading);
+                    MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);
                 switch (dr)
                 {
                     case DialogResult.Yes:
@@ -271,7 +271,7 @@ namespace DataGatherer
             if (CurrentlyClickedQC == null)
                 return;
             if (MessageBox.Show("Are you sure you want to delete the selected question?", "Delete Question?", MessageBoxButtons.YesNo,
-                MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RtlReading, false) == DialogResult.Yes)
+                MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 // The question is removed from both the document and the panel so they stay in
                 // step.
@@ -287,14 +287,13 @@ namespace DataGatherer
         {
             if (CurrentlyClickedQC != null)
             {
-                // Bounds are checked on the panel index. The XML move swaps the element with its
-                // adjacent sibling node, so both orders match only while questions are adjacent
-                // siblings.
+                // Bounds are checked on the panel index. The XML move swaps the element with the
+                // nearest Question before it, past any header nodes, so both orders still match.
                 int currentPosition = this.tableLayoutPanel1.Controls.IndexOf(CurrentlyClickedQC);
 
                 if (currentPosition > 0)
                 {
-                    XmlNode nextSib = CurrentlyClickedQC.qXML.xmlElem.PreviousSibling;
+                    XmlNode nextSib = CurrentlyClickedQC.qXML.xmlElem.SelectSingleNode("preceding-sibling::Question[1]");
                     xd.DocumentElement.RemoveChild(CurrentlyClickedQC.qXML.xmlElem);
                     xd.DocumentElement.InsertBefore(CurrentlyClickedQC.qXML.xmlElem, nextSib);
 
@@ -313,10 +312,9 @@ namespace DataGatherer
                 // The last question cannot move down.
                 if (currentPosition < this.tableLayoutPanel1.Controls.Count - 1)
                 {
-                    XmlNode nextSib = CurrentlyClickedQC.qXML.xmlElem.NextSibling;
+                    XmlNode nextSib = CurrentlyClickedQC.qXML.xmlElem.SelectSingleNode("following-sibling::Question[1]");
                     xd.DocumentElement.RemoveChild(CurrentlyClickedQC.qXML.xmlElem);
-                    // After the remove, inserting after the former next sibling swaps the two
-                    // elements.
+                    // After the remove, inserting after the next Question swaps the two questions.
                     xd.DocumentElement.InsertAfter(CurrentlyClickedQC.qXML.xmlElem, nextSib);
                     
                     this.tableLayoutPanel1.Controls.SetChildIndex(CurrentlyClickedQC, currentPosition + 1);
@@ -348,7 +346,7 @@ namespace DataGatherer
                 qc.HasChanges = false;
             }
             HasChanges = false;
-            MessageBox.Show("Template Saved", "Saved", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RtlReading, false);
+            MessageBox.Show("Template Saved", "Saved", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
         }
 
         protected override void Dispose(bool disposing)

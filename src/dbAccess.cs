@@ -100,8 +100,8 @@ namespace DataGatherer
         }
 
         /// <summary>
-        /// Returns rows affected, 0 when the command throws (the error is swallowed), or -1 for an
-        /// unknown type.
+        /// Returns rows affected, or -1 for an unknown type. A failing command throws, after its
+        /// connection is closed.
         /// </summary>
         public int ExecuteNonQuery(string SQLStr)
         {
@@ -211,7 +211,7 @@ namespace DataGatherer
             }
         }
         /// <summary>
-        /// The connection is left open after filling, and the reader is not closed.
+        /// The connection is left open after filling; the reader is closed once the schema is read.
         /// </summary>
         private dbObjects CreateDBObjectsCE(string SelectString, string PrimaryKey, string tbName)
         {
@@ -224,6 +224,7 @@ namespace DataGatherer
             // KeyInfo makes the schema table report key columns.
             SqlCeDataReader rdr = sqlComm.ExecuteReader(CommandBehavior.KeyInfo);
             DataTable tbSchema = rdr.GetSchemaTable();
+            rdr.Close();
 
             DataTable tbData = new DataTable();
             da.Fill(tbData);
@@ -250,13 +251,10 @@ namespace DataGatherer
                 conn.Close();
                 return RecsAffected;
             }
-            catch 
-            { }
             finally
             {
                 conn.Close();
             }
-            return 0;
         }
         #endregion
         #region MS Access Code
@@ -345,13 +343,10 @@ namespace DataGatherer
                 conn.Close();
                 return RecsAffected;
             }
-            catch
-            { }
             finally
             {
                 conn.Close();
             }
-            return 0;
         }
         #endregion
         #region MS SQL 2005 Express Code
@@ -393,13 +388,10 @@ namespace DataGatherer
                 conn.Close();
                 return RecsAffected;
             }
-            catch
-            { }
             finally
             {
                 conn.Close();
             }
-            return 0;
         }
         #endregion
     }

@@ -182,9 +182,11 @@ namespace DataGatherer.CustomControls
                     FileInfo fi = new FileInfo(fbd.SelectedPath+"\\image_"+fileIndex.ToString()+".jpg");
                     // Always written as JPEG, whatever the source format was.
                     bmp.Save(fi.FullName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    bmp.Dispose();
+                    ms.Dispose();
                     
                 }
-                MessageBox.Show("Image(s) saved", "Saved", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RtlReading);
+                MessageBox.Show("Image(s) saved", "Saved", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
 
             }
         }

@@ -141,7 +141,15 @@ namespace DataGatherer.CustomControls
 		{
             
             if (b64Images == null) return;
+            // The old thumbnails are disposed with their bitmaps once the panel is cleared.
+            Control[] OldThumbs = new Control[PicturePnl.Controls.Count];
+            PicturePnl.Controls.CopyTo(OldThumbs, 0);
             PicturePnl.Controls.Clear();
+            foreach (PictureBox OldThumb in OldThumbs)
+            {
+                OldThumb.Image.Dispose();
+                OldThumb.Dispose();
+            }
             PicturePnl.AutoScroll = false;
             Size thumbSize = new Size(64, 64);
             int xCoord = 0;
@@ -156,6 +164,8 @@ namespace DataGatherer.CustomControls
                     Bitmap thumb = new Bitmap(thumbSize.Width, thumbSize.Height);
                     Graphics g = System.Drawing.Graphics.FromImage(thumb);
                     g.DrawImage(img, new Rectangle(0, 0, thumbSize.Width, thumbSize.Height), new Rectangle(0, 0, img.Width, img.Height), GraphicsUnit.Pixel);
+                    g.Dispose();
+                    img.Dispose();
                     PictureBox pb = new PictureBox();
                     pb.Size = thumbSize;
                     pb.Location = new Point(xCoord, yCoord);
@@ -197,6 +207,8 @@ namespace DataGatherer.CustomControls
             Bitmap img = new Bitmap(ms);
             BigPictureFrm bpf = new BigPictureFrm(img);
             bpf.ShowDialog();
+            bpf.Dispose();
+            img.Dispose();
             if(bpf.DeletePressed)
             {
                 b64Images.Remove(pb.Tag);
@@ -229,6 +241,7 @@ namespace DataGatherer.CustomControls
                                 Bitmap image = new Bitmap(thePicture);
                                 System.IO.MemoryStream ms1 = new System.IO.MemoryStream();
                                 image.Save(ms1, System.Drawing.Imaging.ImageFormat.Jpeg);
+                                image.Dispose();
                                 b64Images.Add(Convert.ToBase64String(ms1.ToArray()));
                                 CreateThumbnails();
                             }
@@ -243,7 +256,7 @@ namespace DataGatherer.CustomControls
 			}
 			catch(Exception ex)
 			{
-				MessageBox.Show("Error saving image:" + ex.Message,"Error",MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.RtlReading, false);
+				MessageBox.Show("Error saving image:" + ex.Message,"Error",MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
 				
 			}
 		}

@@ -49,7 +49,13 @@ namespace DataGatherer.CustomControls
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            // Each resize replaces the bitmap with a blank one, so any signature drawn is lost.
+            // Each resize replaces the bitmap with a blank one, so any signature drawn is lost. The
+            // old bitmap and its Graphics are released first.
+            if (m_SignatureBMP != null)
+            {
+                SignatureGraphic.Dispose();
+                m_SignatureBMP.Dispose();
+            }
             m_SignatureBMP = new Bitmap(this.Width, this.Height);
             SignatureGraphic = Graphics.FromImage(m_SignatureBMP);
             SignatureGraphic.Clear(Color.White);

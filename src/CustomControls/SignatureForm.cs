@@ -211,8 +211,8 @@ namespace DataGatherer.CustomControls
 			DialogResult dr = dlg.ShowDialog(this);
 			if(dr != DialogResult.Cancel)
 			{
-				signatureControl1.SignatureBMP.Save(dlg.FileName);
-				MessageBox.Show("Signature saved", "Saved", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RtlReading); 
+				signatureControl1.SignatureBMP.Save(dlg.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+				MessageBox.Show("Signature saved", "Saved", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1); 
 			}
 		}
 	}

@@ -54,5 +54,12 @@ namespace System.Data.SqlServerCe
         {
             return m_Schema;
         }
+
+        /// <summary>
+        /// Nothing is left to release: the SQLite reader was closed when the schema was read.
+        /// </summary>
+        public void Close()
+        {
+        }
     }
 }

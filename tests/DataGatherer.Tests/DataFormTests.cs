@@ -141,7 +141,7 @@ namespace DataGatherer.Tests
         }
 
         [Fact]
-        public void AStoredAnswerWhoseQuestionIsGoneShowsAsFreeText()
+        public void AStoredAnswerWhoseQuestionIsGoneShowsAsFreeTextAndAPictureAsAPicture()
         {
             new dbAccess(true);
             MakeTemplate("Survey", Guid.Empty);
@@ -149,11 +149,25 @@ namespace DataGatherer.Tests
             dbAccess.dbObjects data = new dbAccess(false).CreateDBObjects("SELECT * FROM JobData", "ID", "JobData");
             data.Table.Rows.Add(0, job, Guid.NewGuid(), "Old question", "Old answer", "");
             data.Adapter.Update(data.Table);
+            dbAccess.dbObjects pictures = new dbAccess(false).CreateDBObjects("SELECT * FROM ImageData", "ID", "ImageData");
+            string red = Picture(Color.Red);
+            pictures.Table.Rows.Add(0, job, Guid.NewGuid(), "Old photo", red, "Picture", "");
+            pictures.Adapter.Update(pictures.Table);
 
             DataCollectionFrm f = new DataCollectionFrm(job, "Survey");
             QuestionClass old = Question(f, "Old question");
             Assert.Equal("Free Text", old.qXML.InputControlType);
             Assert.Equal("Old answer", old.QuestionControl.Text);
+            QuestionClass photo = Question(f, "Old photo");
+            Assert.Equal("Get Picture Button", photo.qXML.InputControlType);
+            Assert.Equal(red, photo.qXML.UserResponse);
+            // Saving leaves the picture in ImageData alone and adds no answer for it.
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                f.saveTSB.PerformClick();
+                Assert.Equal(new[] { "No changes found." }, boxes.Shown);
+            }
+            Assert.Single(new dbAccess(false).CreateDBObjects("SELECT * FROM JobData", "ID", "JobData").Table.Rows);
             f.Dispose();
         }
     }

@@ -57,6 +57,15 @@ namespace DataGatherer.Tests
             parentAnswer.SelectedIndex = 1;
             Assert.False(child.IAmVisible);
             Assert.False(grandchild.IAmVisible);
+
+            // A question that depends on the parent with no answer ticked is stored with none, and
+            // read back from the template it never shows.
+            QuestionClass noAnswer = Add("Free Text", q => q.DependancyEntries = new DependancyEntry[] { new DependancyEntry("", new Answer[0], parent.qXML.QuestionGUID) });
+            XmlNode stored = noAnswer.qXML.xmlElem;
+            QuestionXML read = new QuestionXML(ref stored);
+            QuestionClass readBack = new QuestionClass(ref read, true, true, ref m_Panel);
+            parentAnswer.SelectedIndex = 0;
+            Assert.False(readBack.IAmVisible);
         }
 
         private static bool Blocked(Control box, char key)

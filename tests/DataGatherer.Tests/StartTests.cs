@@ -26,10 +26,10 @@ namespace DataGatherer.Tests
     public class DatabaseTests : ProgramTest
     {
         [Fact]
-        public void ExecuteNonQueryGivesZeroForAFailingStatement()
+        public void ExecuteNonQueryThrowsForAFailingStatement()
         {
             new dbAccess(true);
-            Assert.Equal(0, new dbAccess(false).ExecuteNonQuery("DELETE FROM NoSuchTable"));
+            Assert.ThrowsAny<Exception>(() => new dbAccess(false).ExecuteNonQuery("DELETE FROM NoSuchTable"));
         }
     }
 }

@@ -130,6 +130,45 @@ namespace DataGatherer.Tests
             Assert.True(question.HasChanges);
             Assert.IsType<ComboBox>(question.QuestionControl);
             Assert.Equal("", q.UserResponse);
+            // The panel is sized to the new control, here a text box three lines high.
+            qc.NumberOfLinesNUD.Value = 3;
+            qc.InputControlTypeCmB.SelectedItem = "Free Text";
+            Assert.True(question.Height > question.QuestionControl.Height);
+        }
+
+        [Fact]
+        public void MovingAQuestionKeepsTheSavedOrderWhenHeaderElementsStandBetweenTheQuestions()
+        {
+            // An older template: one question and no header elements, which opening appends after it.
+            XmlDocument xd = new XmlDocument();
+            xd.LoadXml("<DataGathererQuestions />");
+            QuestionXML first = new QuestionXML(xd);
+            first.QuestionText = "First";
+            xd.DocumentElement.AppendChild(first.xmlElem);
+            FileInfo file = new FileInfo(Folder + "/Old.dgz");
+            xd.Save(file.FullName);
+            Compression.CompressFile(file.FullName);
+
+            TemplateForm f = new TemplateForm(file);
+            f.Show();
+            QuestionConfiguratorUC qc = Get<QuestionConfiguratorUC>(f, "questionConfiguratorUC1");
+            f.AddQuestionTSB.PerformClick();
+            qc.QuestionTextTB.Text = "Second";
+            f.MoveUpTSB.PerformClick();
+            f.AddQuestionTSB.PerformClick();
+            qc.QuestionTextTB.Text = "Third";
+            DataFormTests.Raise(Questions(f)[1], "OnClick", EventArgs.Empty);
+            f.MoveDownTSB.PerformClick();
+            Assert.Equal(new[] { "Second", "Third", "First" }, Array.ConvertAll(Questions(f), q => q.qXML.QuestionText));
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                f.saveTSB.PerformClick();
+            }
+            f.Close();
+
+            TemplateForm reopened = new TemplateForm(file);
+            Assert.Equal(new[] { "Second", "Third", "First" }, Array.ConvertAll(Questions(reopened), q => q.qXML.QuestionText));
+            reopened.Dispose();
         }
     }
 }
