@@ -12,12 +12,12 @@ namespace DataGatherer
         private string                  m_QuestionText      = string.Empty;
         private Answer[]                m_PossibleAnswers   = null;
         private bool                    m_IsDependancy      = false;
-        private Guid                    m_QuestionQUID      = Guid.Empty;
+        private Guid                    m_QuestionGUID      = Guid.Empty;
         public DependancyEntry(string QuestionText, Answer[] PossibleAnswers, Guid QuestionGUID)
         {
             m_QuestionText      = QuestionText;
             m_PossibleAnswers   = PossibleAnswers;
-            m_QuestionQUID      = QuestionGUID;
+            m_QuestionGUID      = QuestionGUID;
         }
         public string QuestionText
         {
@@ -36,8 +36,8 @@ namespace DataGatherer
         }
         public Guid QuestionGUID
         {
-            get { return m_QuestionQUID; }
-            set { m_QuestionQUID = value; }
+            get { return m_QuestionGUID; }
+            set { m_QuestionGUID = value; }
         }
         /// <summary>
         /// Builds a new array one longer, copies the old answers and puts the new one last, so

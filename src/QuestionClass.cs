@@ -720,11 +720,11 @@ namespace DataGatherer
                     }
                 }
                 
-                SetMyVisibilty(NewVisibility);
+                SetMyVisibility(NewVisibility);
             }
         }
 
-        private void SetMyVisibilty(Boolean Visible)
+        private void SetMyVisibility(Boolean Visible)
         {
             this.Visible = Visible;
             m_IAmVisible = Visible;

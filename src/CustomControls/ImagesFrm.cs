@@ -174,8 +174,8 @@ namespace DataGatherer.CustomControls
                 string[] b64Images = this.iuc.getB64ImageList();
                 foreach (string str in b64Images)
                 {
-                    byte[] btyec = Convert.FromBase64String(str);
-                    MemoryStream ms = new MemoryStream(btyec);
+                    byte[] imageBytes = Convert.FromBase64String(str);
+                    MemoryStream ms = new MemoryStream(imageBytes);
                     Bitmap bmp = new Bitmap(ms);
                     //make sure we don't overwrite any images
                     fileIndex = getFileNameIndex(fileIndex,fbd.SelectedPath);

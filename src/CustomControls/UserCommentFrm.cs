@@ -5,10 +5,10 @@ namespace DataGatherer.CustomControls
 {
     public partial class UserCommentFrm : Form
     {
-        public UserCommentFrm(string IntitialString)
+        public UserCommentFrm(string InitialString)
         {
             InitializeComponent();
-            CommentTB.Text = IntitialString;
+            CommentTB.Text = InitialString;
         }
         
         public delegate void UserCommentClosedDelegate(string Comment);
