@@ -31,8 +31,8 @@ namespace DataGatherer
             m_TemplateName = TemplateName;
             // The setting may hold the [MyDocuments] token, which is replaced with the user's
             // Documents folder. The template file is then <folder>\<TemplateName>.dgz.
-            string bmpFolder = Settings.Default.xmlTemplateFolder.Replace("[MyDocuments]", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-            DirectoryInfo di = new DirectoryInfo(bmpFolder);
+            string TemplateFolder = Settings.Default.xmlTemplateFolder.Replace("[MyDocuments]", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+            DirectoryInfo di = new DirectoryInfo(TemplateFolder);
             FileInfo fi = new FileInfo(di.FullName + @"\" + TemplateName + ".dgz");
 
             dbAccess dba = new dbAccess(false);
@@ -210,7 +210,7 @@ namespace DataGatherer
             // Every control in tableLayoutPanel1 is cast to QuestionClass below, so nothing else
             // may be added there.
             DataView jobdatadv = new DataView(dboJobData.Table);
-            DataView hashdv = new DataView(dboImageData.Table);
+            DataView imagedatadv = new DataView(dboImageData.Table);
             //update tables with new values
             #region copy data from controls to tables
             foreach (QuestionClass qc in tableLayoutPanel1.Controls)
@@ -220,14 +220,14 @@ namespace DataGatherer
                     DataRowView rw;
                     // The first row for this question is reused; if none exists, a new one is
                     // started with AddNew.
-                    hashdv.RowFilter = "QuestionGUID = '" + qc.qXML.QuestionGUID.ToString() + "'";
-                    if (hashdv.Count == 0)
+                    imagedatadv.RowFilter = "QuestionGUID = '" + qc.qXML.QuestionGUID.ToString() + "'";
+                    if (imagedatadv.Count == 0)
                     {
-                        rw = hashdv.AddNew();
+                        rw = imagedatadv.AddNew();
                     }
                     else
                     {
-                        rw = hashdv[0];
+                        rw = imagedatadv[0];
                     }
 
                     // Each column is written only when it differs, so an untouched row stays

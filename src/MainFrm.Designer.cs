@@ -33,12 +33,12 @@ namespace DataGatherer
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
-            this.closeMI = new System.Windows.Forms.ToolStripMenuItem();
+            this.fileMI = new System.Windows.Forms.ToolStripMenuItem();
             this.closeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.DataMI = new System.Windows.Forms.ToolStripMenuItem();
             this.ManageDataMI = new System.Windows.Forms.ToolStripMenuItem();
             this.ManagePDAsMI = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolsMI = new System.Windows.Forms.ToolStripMenuItem();
             this.OptionsMI = new System.Windows.Forms.ToolStripMenuItem();
             this.templatesMI = new System.Windows.Forms.ToolStripMenuItem();
             this.createNewTemplateMI = new System.Windows.Forms.ToolStripMenuItem();
@@ -83,9 +83,9 @@ namespace DataGatherer
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.closeMI,
+            this.fileMI,
             this.DataMI,
-            this.toolStripMenuItem1,
+            this.toolsMI,
             this.templatesMI,
             this.WindowMI,
             this.aboutMI});
@@ -96,13 +96,13 @@ namespace DataGatherer
             this.menuStrip1.TabIndex = 5;
             this.menuStrip1.Text = "menuStrip1";
             // 
-            // closeMI
+            // fileMI
             // 
-            this.closeMI.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileMI.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.closeToolStripMenuItem});
-            this.closeMI.Name = "closeMI";
-            this.closeMI.Size = new System.Drawing.Size(35, 20);
-            this.closeMI.Text = "&File";
+            this.fileMI.Name = "fileMI";
+            this.fileMI.Size = new System.Drawing.Size(35, 20);
+            this.fileMI.Text = "&File";
             // 
             // closeToolStripMenuItem
             // 
@@ -134,13 +134,13 @@ namespace DataGatherer
             this.ManagePDAsMI.Text = "Manage PDAs";
             this.ManagePDAsMI.Click += new System.EventHandler(this.ManagePDAsMI_Click);
             // 
-            // toolStripMenuItem1
+            // toolsMI
             // 
-            this.toolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolsMI.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.OptionsMI});
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(44, 20);
-            this.toolStripMenuItem1.Text = "T&ools";
+            this.toolsMI.Name = "toolsMI";
+            this.toolsMI.Size = new System.Drawing.Size(44, 20);
+            this.toolsMI.Text = "T&ools";
             // 
             // OptionsMI
             // 
@@ -269,13 +269,13 @@ namespace DataGatherer
         internal System.Windows.Forms.ToolStripButton NewTemplateTSB;
         internal System.Windows.Forms.ToolStripButton OpenTemplateTSB;
         private System.Windows.Forms.MenuStrip menuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem closeMI;
+        private System.Windows.Forms.ToolStripMenuItem fileMI;
         private System.Windows.Forms.ToolStripMenuItem closeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem templatesMI;
         private System.Windows.Forms.ToolStripMenuItem createNewTemplateMI;
         private System.Windows.Forms.ToolStripMenuItem editExistingTemplateMI;
         private System.Windows.Forms.ToolStripMenuItem aboutMI;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem toolsMI;
         private System.Windows.Forms.ToolStripMenuItem OptionsMI;
         internal System.Windows.Forms.ToolStripButton ManageDataTSB;
         internal System.Windows.Forms.ToolStripButton ManagePDAsTSB;

@@ -293,9 +293,9 @@ namespace DataGatherer
 
                 if (currentPosition > 0)
                 {
-                    XmlNode nextSib = CurrentlyClickedQC.qXML.xmlElem.SelectSingleNode("preceding-sibling::Question[1]");
+                    XmlNode previousSib = CurrentlyClickedQC.qXML.xmlElem.SelectSingleNode("preceding-sibling::Question[1]");
                     xd.DocumentElement.RemoveChild(CurrentlyClickedQC.qXML.xmlElem);
-                    xd.DocumentElement.InsertBefore(CurrentlyClickedQC.qXML.xmlElem, nextSib);
+                    xd.DocumentElement.InsertBefore(CurrentlyClickedQC.qXML.xmlElem, previousSib);
 
                     this.tableLayoutPanel1.Controls.SetChildIndex(CurrentlyClickedQC, currentPosition - 1);
                     HasChanges = true;

@@ -158,9 +158,9 @@ namespace DataGatherer.CustomControls
             {
                 try
                 {
-                    byte[] l = Convert.FromBase64String(b64Img);
-                    System.IO.MemoryStream s = new System.IO.MemoryStream(l);
-                    Bitmap img = new Bitmap(s);
+                    byte[] imageBytes = Convert.FromBase64String(b64Img);
+                    System.IO.MemoryStream ms = new System.IO.MemoryStream(imageBytes);
+                    Bitmap img = new Bitmap(ms);
                     Bitmap thumb = new Bitmap(thumbSize.Width, thumbSize.Height);
                     Graphics g = System.Drawing.Graphics.FromImage(thumb);
                     g.DrawImage(img, new Rectangle(0, 0, thumbSize.Width, thumbSize.Height), new Rectangle(0, 0, img.Width, img.Height), GraphicsUnit.Pixel);

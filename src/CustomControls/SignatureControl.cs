@@ -12,7 +12,7 @@ namespace DataGatherer.CustomControls
         private Bitmap m_SignatureBMP;
         private Graphics SignatureGraphic;
         private Point StartPoint = Point.Empty;
-        private Pen Pen2 = new Pen(Color.Black, 1);
+        private Pen SignaturePen = new Pen(Color.Black, 1);
         #endregion
         #region custom methods
         /// <summary>
@@ -23,7 +23,7 @@ namespace DataGatherer.CustomControls
         {
             if (StartPoint != Point.Empty && SignatureGraphic != null)
             {
-                SignatureGraphic.DrawLine(Pen2, StartPoint.X, StartPoint.Y,
+                SignatureGraphic.DrawLine(SignaturePen, StartPoint.X, StartPoint.Y,
                     e.X, e.Y);
                 Rectangle BoundingRectangle = new Rectangle(
                     (Math.Min(StartPoint.X, e.X) - 1),
