@@ -29,7 +29,7 @@ namespace DataGatherer
 		{
 			// Values come from the application's assembly attributes, one per line. The label's
 			// 200-pixel maximum width wraps long values.
-			VersionLbl.Text = Application.CompanyName + "\r\n" +  Application.ProductName + "\r\nVersion " + Application.ProductVersion.ToString();
+			VersionLbl.Text = Application.CompanyName + "\r\n" +  Application.ProductName + "\r\nVersion " + Application.ProductVersion;
 			
 		}
 		/// <summary>

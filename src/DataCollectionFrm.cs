@@ -174,12 +174,11 @@ namespace DataGatherer
         /// </summary>
         void qc_Click(object sender, EventArgs e)
         {
-            if (CurrentlyClickedQC != null && CurrentlyClickedQC != (QuestionClass)sender)
+            if (CurrentlyClickedQC != null && CurrentlyClickedQC != sender)
             {
                 CurrentlyClickedQC.UnclickMe();
             }
             CurrentlyClickedQC = (QuestionClass)sender;
-            QuestionXML qxml = CurrentlyClickedQC.qXML;
         }
 
         /// <summary>

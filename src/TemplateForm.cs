@@ -232,7 +232,7 @@ namespace DataGatherer
                         answers = new Answer[qXML.ComboEntries.Length];
                         for (int d = 0; d < qXML.ComboEntries.Length; d++)
                         {
-                            answers[d] = new Answer(qXML.ComboEntries[d].ToString());
+                            answers[d] = new Answer(qXML.ComboEntries[d]);
                         }
                     }
                     DependancyEntry dq = new DependancyEntry(qXML.QuestionText, answers, qXML.QuestionGUID);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using System.Runtime.CompilerServices;
 
 namespace DataGatherer.CustomControls
 {
@@ -21,22 +20,7 @@ namespace DataGatherer.CustomControls
         private ToolStripSeparator toolStripSeparator2;
         internal ToolStripButton ExportTSB;
         public delegate void ImagesClosedDelegate(string b64Images);
-        public event ImagesClosedDelegate ImagesClosed
-        {
-            // Synchronized accessors lock on the instance while adding or removing handlers.
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                imagesClosedHandler += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                imagesClosedHandler -= value;
-            }
-        }
-
-        private ImagesFrm.ImagesClosedDelegate imagesClosedHandler;
+        public event ImagesClosedDelegate ImagesClosed;
         private ImagesUC iuc;
     
         protected override void Dispose(bool disposing)
@@ -154,9 +138,9 @@ namespace DataGatherer.CustomControls
         private void AcceptTSB_Click(object sender, EventArgs e)
         {
             // The event is raised only when a handler is attached.
-            if (this.imagesClosedHandler != null)
+            if (ImagesClosed != null)
             {
-                imagesClosedHandler(this.iuc.getB64Images());
+                ImagesClosed(this.iuc.getB64Images());
             }
             this.Close();
         }
